@@ -188,6 +188,7 @@ void Start () {
 		set.SetActive (false);
 		quit.SetActive (false);
 		levels.SetActive (false);
+		hi.SetActive (false);
 	}
 	public void level1open(){
 		Time.timeScale = 1;
