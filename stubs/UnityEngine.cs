@@ -12,7 +12,6 @@ namespace UnityEngine
 {
 	public class Component
 	{
-		public GameObject gameObject;
 	}
 
 	public class GameObject
@@ -31,7 +30,7 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			var component = new T { gameObject = this };
+			var component = new T();
 			components.Add(component);
 			return component;
 		}
