@@ -27,7 +27,7 @@ public GameObject set;
 	public GameObject level5;
 	public GameObject loadingpanel;
 public GameObject camera;
-	private AudioSource spp;
+	private AudioSource musicSource;
 	int on;
 	int off;
 	int playbutton;
@@ -43,7 +43,7 @@ public GameObject camera;
 // Use this for initialization
 	
 void Start () {
-		spp = camera.GetComponent<AudioSource> ();
+		musicSource = camera.GetComponent<AudioSource> ();
 	}
 	
 	// Update is called once per frame
@@ -89,10 +89,10 @@ void Start () {
 		// With neither key set, as on a fresh install, both read 0 and the mute state is left as
 		// it is.
 		if (on == 1) {
-			spp.mute = false;
+			musicSource.mute = false;
 		}
 		if (off == 1) {
-			spp.mute = true;
+			musicSource.mute = true;
 		}
 		// Load stays true once set, so the loading panel keeps hiding the menus every frame until
 		// the scene changes.
