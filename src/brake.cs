@@ -9,11 +9,11 @@ public class brake : MonoBehaviour,IPointerDownHandler,IPointerUpHandler{
 public bicycle BikeController;
 	public brake(){
 		}
-	public void OnPointerDown(PointerEventData psed){
+	public void OnPointerDown(PointerEventData eventData){
 	BikeController.back=true;
 	}
 
-    public void OnPointerUp(PointerEventData psed)
+    public void OnPointerUp(PointerEventData eventData)
     {
 		BikeController.back = false;
     }

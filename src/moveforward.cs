@@ -8,11 +8,11 @@ public class moveforward : MonoBehaviour,IPointerDownHandler,IPointerUpHandler{
 	public moveforward(){
 		}
 	public bicycle BikeController;
-	public void OnPointerDown(PointerEventData psed){
+	public void OnPointerDown(PointerEventData eventData){
 		BikeController.front=true;
 	}
 
-	public void OnPointerUp(PointerEventData psed){
+	public void OnPointerUp(PointerEventData eventData){
 		BikeController.front=false;
 	}
 }
