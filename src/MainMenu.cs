@@ -32,7 +32,7 @@ public GameObject camera;
 	int off;
 	int playbutton;
 	public Animation anim;
-	int le;
+	int sceneIndex;
 	int titcontrol;
 	int joysscontrol;
 	bool load;
@@ -193,32 +193,32 @@ void Start () {
 	public void level1open(){
 		Time.timeScale = 1;
 		// Scene build indices are one above the level number, so level 1 loads index 2.
-		le = 2;
+		sceneIndex = 2;
 		load = true;
 		StartCoroutine (LoadNewScene ());
 	}
 	public void level2open(){
 		Time.timeScale = 1;
-		le = 3;
+		sceneIndex = 3;
 		load = true;
 		StartCoroutine (LoadNewScene ());
 
 	}
 	public void level3open(){
 		Time.timeScale = 1;
-		le = 4;
+		sceneIndex = 4;
 		load = true;
 		StartCoroutine (LoadNewScene ());
 	}
 	public void level4open(){
 		Time.timeScale = 1;
-		le = 5;
+		sceneIndex = 5;
 		load = true;
 		StartCoroutine (LoadNewScene ());
 	}
 	public void level5open(){
 		Time.timeScale = 1;
-		le = 6;
+		sceneIndex = 6;
 		load = true;
 		StartCoroutine (LoadNewScene ());
 	}
@@ -226,7 +226,7 @@ void Start () {
 	{
 		// The three-second wait keeps the loading panel on screen before loading starts.
 		yield return new WaitForSeconds(3);
-		AsyncOperation async = SceneManager.LoadSceneAsync(le);
+		AsyncOperation async = SceneManager.LoadSceneAsync(sceneIndex);
 		while (!async.isDone) {
 			yield return null;
 		}
