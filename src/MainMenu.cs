@@ -30,7 +30,7 @@ public GameObject camera;
 	private AudioSource musicSource;
 	int on;
 	int off;
-	int playbutton;
+	int savedLevels;
 	public Animation anim;
 	int sceneIndex;
 	int titcontrol;
@@ -38,8 +38,8 @@ public GameObject camera;
 	bool load;
 	int musicon;
 	int musicoff;
-	int musicmusic;
-	int controlcontrol;
+	int musicSetting;
+	int controlSetting;
 // Use this for initialization
 	
 void Start () {
@@ -54,19 +54,19 @@ void Start () {
 		off = PlayerPrefs.GetInt ("off");
 		// The stored value is not a level count: 4 opens one extra level, 5 two, 3 three and 2 all
 		// four, so the checks follow that mapping rather than numeric order.
-		playbutton = PlayerPrefs.GetInt ("levels");
-		if (playbutton == 4) {
+		savedLevels = PlayerPrefs.GetInt ("levels");
+		if (savedLevels == 4) {
 			lock1.SetActive (false);
 			playplay.SetActive (true);
 		}
-		if (playbutton == 5) {
+		if (savedLevels == 5) {
 			lock2.SetActive (false);
 			playplay1.SetActive (true);
 			lock1.SetActive (false);
 			playplay.SetActive (true);
 
 		}
-		if (playbutton == 3) {
+		if (savedLevels == 3) {
 			lock3.SetActive (false);
 			playplay2.SetActive (true);
 			lock2.SetActive (false);
@@ -75,7 +75,7 @@ void Start () {
 			playplay.SetActive (true);
 
 		}
-		if (playbutton == 2) {
+		if (savedLevels == 2) {
 			lock4.SetActive (false);
 			playplay3.SetActive (true);
 			lock3.SetActive (false);
@@ -118,22 +118,22 @@ void Start () {
 		AdsManager.Instance.ShowUnityAdmobHeyzap ();
 		Debug.Log ("ads");
 		// A missing "titt" key reads as 0, which shows the touch panel by default.
-		controlcontrol=PlayerPrefs.GetInt("titt");
-		musicmusic=PlayerPrefs.GetInt("on");
-		if (controlcontrol == 1) {
+		controlSetting=PlayerPrefs.GetInt("titt");
+		musicSetting=PlayerPrefs.GetInt("on");
+		if (controlSetting == 1) {
 			JoystickPanel.SetActive (true);
 			TouchPanel.SetActive (false);
 		}
-		if (controlcontrol == 0) {
+		if (controlSetting == 0) {
 			JoystickPanel.SetActive (false);
 			TouchPanel.SetActive (true);
 		}
-		if (musicmusic == 1) {
+		if (musicSetting == 1) {
 			MusicOffIcon.SetActive (false);
 			MusicOnIcon.SetActive (true);
 		}
 		// A missing "on" key reads as 0, so the off icon shows until music is turned on once.
-		if (musicmusic == 0) {
+		if (musicSetting == 0) {
 			MusicOffIcon.SetActive (true);
 			MusicOnIcon.SetActive (false);
 		}
