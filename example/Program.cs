@@ -54,8 +54,11 @@ public static class Player
 	{
 		var words = line.Split(' ');
 		if (words[0] == "wait")
-			for (var frame = 0; frame < float.Parse(words[1]) * 60; frame++)
+		{
+			var frames = float.Parse(words[1]) * 60;
+			for (var frame = 0; frame < frames; frame++)
 				PlayerLoop.RunFrame(1 / 60f);
+		}
 		else if (words[0] == "down")
 			Find(words[1]).GetComponent<IPointerDownHandler>().OnPointerDown(new PointerEventData());
 		else if (words[0] == "up")
